@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class SkyBoxCam : MonoBehaviour {
+
+	public Transform referenceCam;
+	public Transform fakeSkyBox;
+	private Vector3 tempVector;
+	private Vector3 temp_FakeSkyBox;
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		transform.eulerAngles = referenceCam.eulerAngles;
+		tempVector = transform.position;
+		tempVector.x = referenceCam.position.x - 10000;
+		tempVector.y = referenceCam.position.y;
+		tempVector.z = 0;
+		transform.position = tempVector;
+
+		temp_FakeSkyBox = fakeSkyBox.position;
+		temp_FakeSkyBox = new Vector3(tempVector.x, tempVector.y, tempVector.z);
+		fakeSkyBox.position = temp_FakeSkyBox;
+	}
+}
