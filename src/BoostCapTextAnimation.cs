@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class BoostCapTextAnimation : MonoBehaviour {
 
-    public AISX.AISAnimationCurve Curve_TextMovement;
+    public AISX.PRIDALINAnimationCurve Curve_TextMovement;
     public Transform GasCapIndicatorText_Position_Up;
     public Transform GasCapIndicatorText_Position_Down;
 

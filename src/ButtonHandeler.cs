@@ -361,7 +361,7 @@ public class ButtonHandeler : MonoBehaviour {
 	//Back From Ride to MainScreen
 	public void Action_Button_Back(){
 
-		AISExitPopupInteraction.HomeViewStarted();
+		PRIDALINExitPopupInteraction.HomeViewStarted();
 
 		Obj_MainScreenCamHandler.ExitFrom_Ride_To_MainScreen();
 

@@ -832,7 +832,7 @@ public class MainScreenCamHandler : MonoBehaviour
 		CancelInvoke("CallPridalinMoreView");
 		Invoke("CallPridalinMoreView",2.25f);
 
-		OBJ_Script_ButtonHandeler.setOnPRIDALINMoreButton();
+		OBJ_Script_ButtonHandeler.setOnAISMoreButton();
 
 		OBJ_Script_ButtonHandeler.SetUpTime_ExitCloseLookCharacterSelection();
 

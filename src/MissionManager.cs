@@ -30,7 +30,7 @@ public class MissionManager : MonoBehaviour
 	public TextMesh Text_Mission_Indicator_RewardValue;
 
 	//ANYMATION CURVES
-	public AISAnimationCurve Curve_MissionObjectAnimation;
+	public PRIDALINAnimationCurve Curve_MissionObjectAnimation;
 
 	//CHECKS
 	int Counter_Mission_2_Kilometer;

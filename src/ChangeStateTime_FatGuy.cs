@@ -1,0 +1,2 @@
+public class ChangeStateTime_FatGuy : ChangeStateTime {
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class MeshWithSameMaterial {
+
+	public List<MeshFilter> listOfMeshFilter = new List<MeshFilter>();
+}

@@ -1,0 +1,11 @@
+using System;
+
+[Serializable()]
+public class PRIDALINBanner {
+
+	public string BannerAdUrl;
+
+	public string StoreURL;
+
+	public int IntervalMiliseconds;
+}

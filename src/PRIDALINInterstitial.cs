@@ -1,0 +1,9 @@
+using System;
+
+[Serializable()]
+public class PRIDALINInterstitial {
+
+	public string storeURL;
+
+	public string imageUrl;
+}
