@@ -243,6 +243,10 @@ public class ButtonHandeler : MonoBehaviour {
 		if(AISX.InputX.GetKeyUp(KeyCode.Escape)){
 			checkforBackButton();
 		}
+		RaycastHit hitInfo;
+		if(AISX.InputX.GetMouseButtonUp(0) && Physics.Raycast(uiCamera.ScreenPointToRay(AISX.InputX.mousePosition),out hitInfo)){
+			SendMessage("Action_"+hitInfo.collider.name,SendMessageOptions.DontRequireReceiver);
+		}
 	}
 	
 	private void checkforBackButton(){
