@@ -71,7 +71,7 @@ namespace UnityEngine {
 			toDestroy.Clear();
 			touching.Clear();
 			Errors.Clear();
-			pendingScene = null;
+			pendingScene = Application.loadedLevelName = null;
 			frame = 0;
 			Time.time = Time.fixedTime = 0;
 			Input.Clear();
@@ -112,6 +112,8 @@ namespace UnityEngine {
 				Destroy(o, true);
 			toDestroy.Clear();
 			Input.EndFrame();
+			if (pendingScene != null)
+				LoadPendingScene();
 		}
 
 		static void LoadPendingScene() {
