@@ -169,7 +169,7 @@ namespace UnityEngine {
 				return;
 			}
 			GameObject go = o as GameObject;
-			if (go != null) {
+			if (go is object) {
 				foreach (Transform child in go.transform.children.ToArray())
 					Destroy(child.gameObject, true);
 				foreach (Component c in go.components.ToArray())
@@ -182,11 +182,11 @@ namespace UnityEngine {
 			}
 			o.destroyed = true;
 			Component component = o as Component;
-			if (component == null)
+			if (component is null)
 				return;
 			component.gameObject.components.Remove(component);
 			MonoBehaviour mb = o as MonoBehaviour;
-			if (mb != null) {
+			if (mb is object) {
 				Sync(mb);
 				behaviours.Remove(mb);
 				invokes.RemoveAll(i => i.owner == mb);
