@@ -59,6 +59,7 @@ public class SpeedoMeter : MonoBehaviour {
 		AudioSource_BikeSound.pitch = 1.3f;
 		setUpBoostBottel_Fill_Value_At_Start ();
         DistanceCovered = 0;
+        TimeCounterX = 0;
         for (int i = 0; i < Text_gascapCollected.Length; i++) {
 			Text_gascapCollected [i].transform.position = GasCapIndicatortextDownPosition.position;
 			Text_gascapCollected [i].gameObject.SetActive (false);
@@ -90,6 +91,9 @@ public class SpeedoMeter : MonoBehaviour {
 
     void Update()
     {
+        if (UIHandeler.GOD_TIME != 0 && !UIHandeler.isDoneAccident)
+            TimeCounterX += Time.deltaTime;
+
         if (InputX.GetKeyUp(KeyCode.Space))
         {
             UpdateSpeedoMeterWithSpeed();
