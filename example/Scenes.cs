@@ -11,6 +11,7 @@ public static class Scenes {
 	public static void Register() {
 		Engine.AddScene(0, "Loading", Loading);
 		Engine.AddScene(1, "MainMenu", MainMenu);
+		Engine.AddScene(2, "Level_1", Ride);
 	}
 
 	static void Loading() {
@@ -161,6 +162,173 @@ public static class Scenes {
 		Blank(cam);
 		Blank(buttons);
 		Blank(maps);
+	}
+
+	static void Ride() {
+		Camera camera = Obj("Main Camera").AddComponent<Camera>();
+		UIHandeler ui = Obj("UIHandeler").AddComponent<UIHandeler>();
+		Transform hud = Obj("HUD").transform;
+
+		// The player rides the road forward (+z); police cars come in ahead and are taken off behind.
+		GameObject player = Obj("Player");
+		player.AddComponent<BoxCollider>();
+		player.AddComponent<Rigidbody>();
+		Done_PlayerController controller = player.AddComponent<Done_PlayerController>();
+		camera.gameObject.AddComponent<SmoothFollowCSharp>().target = player.transform;
+		AICarManager traffic = Obj("AICarManager", player.transform).AddComponent<AICarManager>();
+		traffic.transform.localPosition = new Vector3(0, 0, 60);
+		traffic.PoliceCarPool = Enumerable.Range(1, 6).Select(i => PoliceCar("PoliceCar_" + i, traffic)).ToArray();
+		GameObject carResetter = Obj("AiCarResetter", player.transform);
+		carResetter.transform.localPosition = new Vector3(0, 0, -15);
+		BoxCollider behind = carResetter.AddComponent<BoxCollider>();
+		behind.isTrigger = true;
+		behind.size = new Vector3(30, 10, 1);
+		carResetter.AddComponent<AiCarResetter>().Obj_AICarManager = traffic;
+
+		LevelGenerator road = Obj("LevelGenerator").AddComponent<LevelGenerator>();
+		road.initial_position_ForAllMaps = new Vector3(400, 0, 0);
+		road.Theme_1_Levels = Sections(1);
+		road.Theme_2_Levels = Sections(2);
+		road.Theme_3_Levels = Sections(3);
+		road.Theme_4_Levels = Sections(4);
+		controller.Obj_LevelGenerator_Script = road;
+
+		SpeedoMeter speedo = Obj("SpeedoMeter", hud).AddComponent<SpeedoMeter>();
+		MissionManager missions = Obj("MissionManager", hud).AddComponent<MissionManager>();
+		speedo.Obj_AICarManager_Script = traffic;
+		speedo.Obj_MissionManager_Script = missions;
+		speedo.Cam_MainCamera = camera;
+		speedo.DecimalPoints = 2;
+		speedo.speed_ColseCallAnimation = 0.1f;
+		speedo.Particle_Fatguy_Bike_Boost = new ParticleSystem[2];
+		speedo.GasCapIndicatortextDownPosition = Obj("GasCapText_Down", hud).transform;
+		Transform capsUp = Obj("GasCapText_Up", hud).transform;
+		capsUp.localPosition = new Vector3(0, 1, 0);
+		speedo.Text_gascapCollected = Enumerable.Range(1, 5).Select(i => {
+			TextMesh text = Obj("GasCapText_" + i, hud).AddComponent<TextMesh>();
+			BoostCapTextAnimation pop = text.gameObject.AddComponent<BoostCapTextAnimation>();
+			pop.GasCapIndicatorText_Position_Up = capsUp;
+			pop.GasCapIndicatorText_Position_Down = speedo.GasCapIndicatortextDownPosition;
+			pop.Obj_SpeedoMeter_Script = speedo;
+			pop.myOwnTextMesh = text;
+			text.gameObject.SetActive(false);
+			return text;
+		}).ToArray();
+		Blank(speedo);
+
+		missions.Obj_SpeedoMeter_Script = speedo;
+		missions.Obj_MissionIndicator = new[] { "Mission_TopSpeed", "Mission_Kilometer", "Mission_CloseCalls", "Mission_BoostCaps", "Mission_HighScore", "Mission_Complete" }
+			.Select(n => Obj(n, hud)).ToArray();
+		missions.Text_Mission_Indicator_Kilometer = Text("Mission_Kilometer_Count", missions.Obj_MissionIndicator[1].transform, "");
+		missions.Text_Mission_Indicator_CloseCalls = Text("Mission_CloseCalls_Count", missions.Obj_MissionIndicator[2].transform, "");
+		missions.Text_Mission_Indicator_BoostCaps = Text("Mission_BoostCaps_Count", missions.Obj_MissionIndicator[3].transform, "");
+		missions.Text_Mission_Indicator_CloseCallsHighScore = Text("Mission_HighScore_Count", missions.Obj_MissionIndicator[4].transform, "");
+		missions.Text_Mission_Indicator_RewardValue = Text("Mission_Complete_Reward", missions.Obj_MissionIndicator[5].transform, "");
+		Blank(missions);
+
+		SpeedBoostManager boost = Clickable("Button_Boost", hud).AddComponent<SpeedBoostManager>();
+		boost.Obj_SpeedoMeter_script = speedo;
+
+		PlayAreaResetter resetter = Obj("PlayAreaResetter").AddComponent<PlayAreaResetter>();
+		resetter.Obj_AICarManager_Script = traffic;
+		resetter.Obj_MissionManager_Script = missions;
+		resetter.Obj_SpeedBoostManager_Script = boost;
+		resetter.Obj_UIHandeler_Script = ui;
+		resetter.Obj_Done_PlayerController_Script = controller;
+		resetter.Obj_LevelGenerator_Script = road;
+		resetter.Obj_SpeedoMeter_Script = speedo;
+
+		// Sky, markers and wheels follow the player; a text rises and fades at the start.
+		SkyBoxCam skyCam = Obj("SkyBoxCam").AddComponent<SkyBoxCam>();
+		skyCam.referenceCam = camera.transform;
+		skyCam.fakeSkyBox = Obj("FakeSkyBox").transform;
+		Obj("SkyBox").AddComponent<RotateSkyBox>().Speed_Rotate = 0.5f;
+		RistrictROtation marker = Obj("PlayerMarker").AddComponent<RistrictROtation>();
+		marker.Target = player.transform;
+		marker.default_Y = 20;
+		marker.OffSet_Z = 2;
+		Obj("Wheel_Front", player.transform).AddComponent<RotateObject>().rotate_Speed = 360;
+		Obj("Wheel_Back", player.transform).AddComponent<AnimateRotation>();
+		TextMesh go = Text("FractureText", null, "GO!");
+		FractureTextEffect fracture = go.gameObject.AddComponent<FractureTextEffect>();
+		fracture.myTextMesh = go;
+		fracture.MyInitialPosition = player.transform;
+		fracture.SpawnOffset = new Vector3(0, 2, 5);
+		fracture.life_loss = 0.3f;
+
+		// The accident bodies, thrown from the road; they stay in its bounds and go to sleep.
+		RagdollRistrictionDone rider = Obj("Accident_Rider").AddComponent<RagdollRistrictionDone>();
+		rider.rigidBodies = new[] { new Vector3(12, 0, 0), new Vector3(8, 0, 0) }.Select(v => Body("Rider_Body", rider.transform, v)).ToArray();
+		rider.transformsOfRigidBodies = rider.rigidBodies.Select(b => b.transform).ToArray();
+		Rigidbody bikeBody = Body("Accident_Bike", null, new Vector3(10, 0, 0));
+		RagdollRistrictionBike bike = bikeBody.gameObject.AddComponent<RagdollRistrictionBike>();
+		bike.rigidBodies = bikeBody;
+		bike.transformsOfRigidBodies = bikeBody.transform;
+
+		// Road-side scenery baked with lightmaps: its UVs take the lightmap's scale and offset on load.
+		Obj("LightMapDetails").AddComponent<SaveLightMapDetailsinUVs>();
+		GameObject scenery = Obj("Scenery");
+		scenery.tag = "Maps";
+		for (int i = 1; i <= 2; i++)
+			Piece("Tree_" + i, scenery.transform, new Material { name = "Trees" }).lightmapScaleOffset = new Vector4(0.5f, 0.5f, 0.25f * i, 0.25f);
+	}
+
+	// Eight road sections of a theme, each with its trigger wall at the far end and two road pieces to combine.
+	static GameObject[] Sections(int theme) {
+		Material material = new Material { name = "Theme_" + theme };
+		return Enumerable.Range(1, 8).Select(i => {
+			GameObject section = Obj("Theme_" + theme + "_Section_" + i);
+			GameObject wall = Obj("LevelGeneration_Wall", section.transform);
+			wall.tag = "LevelGeneration_Wall";
+			wall.transform.localPosition = new Vector3(0, 0, 84);
+			BoxCollider trigger = wall.AddComponent<BoxCollider>();
+			trigger.isTrigger = true;
+			trigger.size = new Vector3(20, 10, 1);
+			Piece("Road_1", section.transform, material).transform.localPosition = new Vector3(0, 0, -42);
+			Piece("Road_2", section.transform, material).transform.localPosition = new Vector3(0, 0, 42);
+			section.AddComponent<CombineMeshInRunTime>();
+			return section;
+		}).ToArray();
+	}
+
+	// A blank quad with its lightmap UVs.
+	static Renderer Piece(string name, Transform parent, Material material) {
+		GameObject piece = Obj(name, parent);
+		piece.AddComponent<MeshFilter>().sharedMesh = new Mesh {
+			name = name,
+			vertices = new[] { new Vector3(-5, 0, -42), new Vector3(5, 0, -42), new Vector3(-5, 0, 42), new Vector3(5, 0, 42) },
+			uv2 = new[] { new Vector2(0, 0), new Vector2(1, 0), new Vector2(0, 1), new Vector2(1, 1) }
+		};
+		MeshRenderer renderer = piece.AddComponent<MeshRenderer>();
+		renderer.material = material;
+		return renderer;
+	}
+
+	static GameObject PoliceCar(string name, AICarManager traffic) {
+		GameObject car = Obj(name);
+		car.tag = "PoliceCar";
+		car.AddComponent<BoxCollider>().size = new Vector3(1.5f, 1, 3);
+		car.AddComponent<Rigidbody>();
+		AiCarBehaviour drive = car.AddComponent<AiCarBehaviour>();
+		drive.ForwardMoveSpeed = 4;
+		drive.Obj_AICarManager_Script = traffic;
+		AICarRandomMovement lanes = car.AddComponent<AICarRandomMovement>();
+		lanes.stuff = car.transform;
+		lanes.velocityMultiplier = 1;
+		lanes.XYZMultiplier = new Vector3(2, 0, 0);
+		lanes.Min_ClampFactor = new Vector3(-4, 0, 0);
+		lanes.Max_ClampFactor = new Vector3(4, 0, 0);
+		lanes.Particle_Indicator_Left = Obj("Indicator_Left", car.transform);
+		lanes.Particle_Indicator_Right = Obj("Indicator_Right", car.transform);
+		car.SetActive(false);
+		return car;
+	}
+
+	static Rigidbody Body(string name, Transform parent, Vector3 velocity) {
+		Rigidbody body = Obj(name, parent).AddComponent<Rigidbody>();
+		body.transform.position = new Vector3(0, 2, 20);
+		body.velocity = velocity;
+		return body;
 	}
 
 	static GameObject Obj(string name, Transform parent = null) {
