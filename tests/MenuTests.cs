@@ -210,6 +210,17 @@ public class MenuTests : GameTest {
 	}
 
 	[Fact]
+	public void FugitiveSavesTheRiderAndModeAndLoadsTheRide() {
+		PlayerPrefsX.SetInt("My_current_Favorite_Player_prefs", 2);
+		Play(Ready, "click Button_GoRide", "wait 2.5", "click Button_Fugitive");
+		Assert.True(Active("Obj_LodingPerent"));
+		Assert.True(MainScreenCamHandler.is_fugitiveMode_Selected);
+		Assert.Equal(2, Pref("My_current_Favorite_Player_prefs"));
+		Play("wait 1.1");
+		Assert.Equal("Level_1", Application.loadedLevelName);
+	}
+
+	[Fact]
 	public void HoverMoreGamesAndNextRider() {
 		Play(Ready, "hover Button_GoRide", "wait 0.5");
 		Assert.Equal(5.553901f, Find("Button_GoRide").transform.localScale.x, 4);
