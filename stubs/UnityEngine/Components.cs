@@ -23,9 +23,8 @@ namespace UnityEngine {
 	public class BoxCollider : Collider { }
 
 	public class Collision {
-		public Collider collider { get; private set; }
+		readonly Collider collider;
 		public Collision(Collider collider) { this.collider = collider; }
-		public GameObject gameObject { get { return collider.gameObject; } }
 		public Transform transform { get { return collider.transform; } }
 	}
 
@@ -41,7 +40,6 @@ namespace UnityEngine {
 	}
 
 	public class Renderer : Component {
-		public bool enabled = true;
 		public Material material;
 		public Material sharedMaterial { get { return material; } set { material = value; } }
 		public Vector4 lightmapScaleOffset = new Vector4(1, 1, 0, 0);

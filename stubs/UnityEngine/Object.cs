@@ -74,10 +74,6 @@ namespace UnityEngine {
 
 		public T[] GetComponentsInChildren<T>() { return transform.GetComponentsInChildren<T>(); }
 
-		public static GameObject Find(string name) {
-			return Engine.objects.Find(go => go.name == name && go.activeInHierarchy);
-		}
-
 		public static GameObject[] FindGameObjectsWithTag(string tag) {
 			return Engine.objects.FindAll(go => go.tag == tag && go.activeInHierarchy).ToArray();
 		}
@@ -119,7 +115,6 @@ namespace UnityEngine {
 			get { return isEnabled; }
 			set { isEnabled = value; if (this is MonoBehaviour) Engine.Sync((MonoBehaviour)this); }
 		}
-		public bool isActiveAndEnabled { get { return isEnabled && gameObject.activeInHierarchy; } }
 	}
 
 	public class MonoBehaviour : Behaviour {
@@ -161,7 +156,6 @@ namespace UnityEngine {
 		}
 
 		public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
-		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
 
 		public Vector3 lossyScale {

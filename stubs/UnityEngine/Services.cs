@@ -26,20 +26,19 @@ namespace UnityEngine {
 	public enum KeyCode { None, A, B, Escape, Space }
 
 	public static class Input {
-		static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
+		static readonly HashSet<KeyCode> down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
 		static bool mouseDown, mouseUp;
 		public static Vector3 mousePosition;
 		// The collider under the pointer, as the host moves it.
 		public static Collider pointer;
 
-		public static bool GetKey(KeyCode key) { return held.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
 		public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && mouseUp; }
 
-		public static void PressKey(KeyCode key) { held.Add(key); down.Add(key); }
-		public static void ReleaseKey(KeyCode key) { held.Remove(key); up.Add(key); }
+		public static void PressKey(KeyCode key) { down.Add(key); }
+		public static void ReleaseKey(KeyCode key) { up.Add(key); }
 		public static void PressMouse() { mouseDown = true; }
 		public static void ReleaseMouse() { mouseUp = true; }
 
@@ -51,7 +50,6 @@ namespace UnityEngine {
 
 		internal static void Clear() {
 			EndFrame();
-			held.Clear();
 			pointer = null;
 		}
 	}
@@ -135,8 +133,6 @@ namespace UnityEngine {
 			}
 		}
 
-		public bool isDone { get { return true; } }
-		public byte[] bytes { get { return data; } }
 		public string text { get { return Encoding.UTF8.GetString(data); } }
 		public Texture2D texture { get { return new Texture2D { name = url }; } }
 		public void Dispose() { }
