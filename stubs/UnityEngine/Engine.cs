@@ -223,11 +223,14 @@ namespace UnityEngine {
 			try {
 				return m.Invoke(mb, m.GetParameters().Length == 0 ? null : new object[] { argument });
 			} catch (TargetInvocationException e) {
-				Exception inner = e.InnerException ?? e;
-				Errors.Add(inner.ToString());
-				Debug.LogError(inner.GetType().Name + ": " + inner.Message + " (in " + mb.GetType().Name + "." + method + ")");
+				Report(e.InnerException ?? e, mb.GetType().Name + "." + method);
 				return null;
 			}
+		}
+
+		static void Report(Exception e, string where) {
+			Errors.Add(e.ToString());
+			Debug.LogError(e.GetType().Name + ": " + e.Message + " (in " + where + ")");
 		}
 
 		internal static void Send(GameObject go, string method, object argument, SendMessageOptions options) {
@@ -274,8 +277,7 @@ namespace UnityEngine {
 				try {
 					moved = top.MoveNext();
 				} catch (Exception e) {
-					Errors.Add(e.ToString());
-					Debug.LogError(e.GetType().Name + ": " + e.Message + " (in a coroutine of " + c.owner.GetType().Name + ")");
+					Report(e, "a coroutine of " + c.owner.GetType().Name);
 					break;
 				}
 				if (!moved) {
