@@ -21,14 +21,13 @@ public class CharacterSelectionManager : MonoBehaviour {
 		currentPlayerSelectedIndex++;
 		if (currentPlayerSelectedIndex == 8) {
 			currentPlayerSelectedIndex = 0;	
-		}else {
-			for(int i = 0; i <PlayerList.Length; i++){
-				if (i == currentPlayerSelectedIndex) {
-					PlayerList[i].SetActive (true);
-				}else{
-					PlayerList[i].SetActive (false);
-				}
-			}			
-		}	
+		}
+		for(int i = 0; i <PlayerList.Length; i++){
+			if (i == currentPlayerSelectedIndex) {
+				PlayerList[i].SetActive (true);
+			}else{
+				PlayerList[i].SetActive (false);
+			}
+		}
 	}
 }

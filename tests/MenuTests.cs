@@ -233,9 +233,14 @@ public class MenuTests : GameTest {
 		Assert.Equal(opened + 1, MoreButtonManager.instance.opened);
 		Assert.False(PRIDALINAdmanager.Instance.isBannerShown);
 
-		Get<CharacterSelectionManager>("CharacterSelectionManager").changePlayer();
+		CharacterSelectionManager selection = Get<CharacterSelectionManager>("CharacterSelectionManager");
+		selection.changePlayer();
 		Assert.True(Active("Rider_2"));
 		Assert.False(Active("Rider_1"));
+		for (int i = 0; i < 7; i++)
+			selection.changePlayer();
+		Assert.True(Active("Rider_1"));
+		Assert.False(Active("Rider_8"));
 	}
 
 	[Fact]
