@@ -50,6 +50,8 @@ public class ImagePopUpData {
 					AddTexture(i,tx);
 					Caching.Cache(url,tx);
 				}
+				else
+					AddTexture(i,Texture2D.blackTexture);
 			}
 		}
 		if(onImagePopUpLoaded != null)

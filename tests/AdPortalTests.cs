@@ -52,6 +52,20 @@ public class AdPortalTests : GameTest {
 	}
 
 	[Fact]
+	public void AnImageThatFailsToLoadLeavesABlankInItsPlace() {
+		Play("wait 0.5");
+		ImagePopUpData popup = new ImagePopUpData();
+		popup.imageUrls.Add(address + "/missing.png");
+		popup.imageUrls.Add(address + "/banner.png");
+		bool loaded = false;
+		popup.onImagePopUpLoaded = () => loaded = true;
+		WebData.instance.StartCoroutine(popup.loadPopupTextures());
+		Play("wait 0.5");
+		Assert.True(loaded);
+		Assert.Equal(new[] { "black", address + "/banner.png" }, popup.textures.Select(t => t.name));
+	}
+
+	[Fact]
 	public void WithThePortalGoneTheCachedAnswerIsUsed() {
 		Play("wait 0.5");
 		portal.Close();
