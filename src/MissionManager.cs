@@ -411,7 +411,7 @@ public class MissionManager : MonoBehaviour
 			}
 			else {
 				if (PlayerPrefsX.GetInt("AvailabelCapsCounter", out prefs_IntData_2) && PlayerPrefsX.GetInt("Current_Mission_RewardValue", out prefs_IntData_1)) {
-					prefs_IntData_1 += 15;
+					prefs_IntData_1 = 15;
 					prefs_IntData_2 += prefs_IntData_1;
 					PlayerPrefsX.SetInt("AvailabelCapsCounter", prefs_IntData_2);
 				}
@@ -426,7 +426,7 @@ public class MissionManager : MonoBehaviour
 				}
 				else {
 					if (PlayerPrefsX.GetInt("AvailabelCapsCounter", out prefs_IntData_2) && PlayerPrefsX.GetInt("Current_Mission_RewardValue", out prefs_IntData_1)) {
-						prefs_IntData_1 += prefs_IntData;
+						prefs_IntData_1 = prefs_IntData;
 						prefs_IntData_2 += prefs_IntData_1;
 						PlayerPrefsX.SetInt("AvailabelCapsCounter", prefs_IntData_2);
 					}

@@ -146,12 +146,12 @@ public class RideTests : GameTest {
 		Play("wait " + wait);
 		Assert.True(Active("Mission_Complete"));
 		Assert.Equal("+15", Text("Mission_Complete_Reward"));
-		Assert.Equal(2530, Pref("AvailabelCapsCounter"));
+		Assert.Equal(2515, Pref("AvailabelCapsCounter"));
 		Assert.Equal(1, Pref("isCurrentMissionCompleted"));
 
 		Engine.Reset();
 		Play("wait 4.5");
-		Assert.Equal("2530", Text("Text_capIndicatorTexts_0"));
+		Assert.Equal("2515", Text("Text_capIndicatorTexts_0"));
 	}
 
 	[Fact]
