@@ -17,7 +17,7 @@ public class DictoneryUtils
 		if(Dict.TryGetValue(key,out val))
 		{
 			int i = 0;
-			if(Int32.TryParse(val.ToString(),out i))
+			if(val != null && Int32.TryParse(val.ToString(),out i))
 				return i;
 			return -999;
 		}

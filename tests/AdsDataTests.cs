@@ -68,9 +68,10 @@ public class AdsDataTests : GameTest {
 
 	[Fact]
 	public void MissingOrUnreadableKeysReadAsNothing() {
-		Dictionary<string, object> dict = new Dictionary<string, object> { { "AdsType", "two" }, { "Url", 5L } };
+		Dictionary<string, object> dict = new Dictionary<string, object> { { "AdsType", "two" }, { "Url", 5L }, { "IntervalMiliseconds", null } };
 		Assert.Equal(-999, DictoneryUtils.tryGetInt(dict, "DisplayType"));
 		Assert.Equal(-999, DictoneryUtils.tryGetInt(dict, "AdsType"));
+		Assert.Equal(-999, DictoneryUtils.tryGetInt(dict, "IntervalMiliseconds"));
 		Assert.Null(DictoneryUtils.tryGetString(dict, "HeaderText"));
 		Assert.Equal("5", DictoneryUtils.tryGetString(dict, "Url"));
 	}
