@@ -76,10 +76,10 @@ public class RagdollRistrictionBike : MonoBehaviour
 
 		if (change) {
 			t.position = pos;
-			rb.velocity = vel;
 		}
+		rb.velocity = vel;
 
-		CHECK_VELOCITY = Mathf.Max(vel.x, vel.y, vel.z, CHECK_VELOCITY);
+		CHECK_VELOCITY = Mathf.Max(Mathf.Abs(vel.x), Mathf.Abs(vel.y), Mathf.Abs(vel.z), CHECK_VELOCITY);
 		if (CHECK_VELOCITY <= SleepVelocity) {
 			if (Time.fixedTime - timeActivated > 2.0f) {
 				rigidBodies.isKinematic = true;

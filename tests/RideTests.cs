@@ -239,6 +239,8 @@ public class RideTests : GameTest {
 		Ride("wait 2.5");
 		RagdollRistrictionDone rider = Get<RagdollRistrictionDone>("Accident_Rider");
 		RagdollRistrictionBike bike = Get<RagdollRistrictionBike>("Accident_Bike");
+		Assert.True(rider.enabled && bike.enabled, "bodies bounced back off the road's edge are still moving");
+		Play("wait 10");
 		foreach (Transform body in rider.transformsOfRigidBodies.Concat(new[] { bike.transform }))
 			Assert.InRange(body.position.x, rider.MostLeft_X, rider.MostRight_X);
 		Assert.All(rider.rigidBodies, b => Assert.True(b.isKinematic));
