@@ -736,6 +736,8 @@ public class ButtonHandeler : MonoBehaviour {
 		}
 
 
+		Obj_ChagePlayerCloths_Button.SetActive(false);
+		Obj_ChagePlayerBike_Button.SetActive(false);
 		current_Selected_Player=5;
 		setActivatePlayer(current_Selected_Player);
 	}
@@ -787,6 +789,8 @@ public class ButtonHandeler : MonoBehaviour {
 			}
 		}
 		
+		Obj_ChagePlayerCloths_Button.SetActive(false);
+		Obj_ChagePlayerBike_Button.SetActive(false);
 		current_Selected_Player=6;
 		setActivatePlayer(current_Selected_Player);
 	}
@@ -838,6 +842,8 @@ public class ButtonHandeler : MonoBehaviour {
 			}
 		}
 		
+		Obj_ChagePlayerCloths_Button.SetActive(false);
+		Obj_ChagePlayerBike_Button.SetActive(false);
 		current_Selected_Player=7;
 		setActivatePlayer(current_Selected_Player);
 	}

@@ -572,7 +572,7 @@ public class MainScreenCamHandler : MonoBehaviour
 		Obj_Button_Arcade.GetComponent<Collider>().enabled=true;
 		Obj_Button_Fugitive.GetComponent<Collider>().enabled=true;
 		
-		AISX.Animation2D.DoAnimate(Obj_Button_Arcade,Obj_Button_LetsRide_DefaultTransform,
+		AISX.Animation2D.DoAnimate(Obj_Button_Arcade,Obj_Button_Arcade_DefaultTransform,
 		                           AISX.Animation2D.AnimationMode.LocalScale,false,0.7f,ScaleCurve,speed_ScaleUpDown,new Vector3(1,1,1));
 		
 		AISX.Animation2D.DoAnimate(Obj_Button_Fugitive,Obj_Button_Fugitive_DefaultTransform,
@@ -644,7 +644,7 @@ public class MainScreenCamHandler : MonoBehaviour
 		AISX.Animation2D.DoAnimate(Obj_Button_LetsRide,Obj_Button_LetsRide_DefaultTransform,
 		                           AISX.Animation2D.AnimationMode.LocalScale,false,0.7f,ScaleCurve,speed_ScaleUpDown,new Vector3(1,1,1));
 		
-		AISX.Animation2D.DoAnimate(Obj_Button_Characters,Obj_Button_MultiPlayer_DefaultTransform,
+		AISX.Animation2D.DoAnimate(Obj_Button_Characters,Obj_Button_Characters_DefaultTransform,
 		                           AISX.Animation2D.AnimationMode.LocalScale,false,1f,ScaleCurve,speed_ScaleUpDown,new Vector3(1,1,1));
 		
 		FarLook_SecondScreen.SetActive(false);
@@ -713,7 +713,7 @@ public class MainScreenCamHandler : MonoBehaviour
 		AISX.Animation2D.DoAnimate(Obj_Button_LetsRide,Obj_Button_LetsRide_DefaultTransform,
 		                           AISX.Animation2D.AnimationMode.LocalScale,false,0.7f,ScaleCurve,speed_ScaleUpDown,new Vector3(1,1,1));
 		
-		AISX.Animation2D.DoAnimate(Obj_Button_Characters,Obj_Button_MultiPlayer_DefaultTransform,
+		AISX.Animation2D.DoAnimate(Obj_Button_Characters,Obj_Button_Characters_DefaultTransform,
 		                           AISX.Animation2D.AnimationMode.LocalScale,false,1f,ScaleCurve,speed_ScaleUpDown,new Vector3(1,1,1));
 		
 		// ===========Set On Main Scree=========

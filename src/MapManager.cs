@@ -63,7 +63,7 @@ public class MapManager : MonoBehaviour {
         IndexOfFirstMap = 0;
         IndexOfLastMap = mapArray.Length- 1;
         My_FirstMap = mapArray[0];
-        My_LastMap = mapArray[3];
+        My_LastMap = mapArray[IndexOfLastMap];
         
         StartCoroutine(CheckFirstMapStatus());
     }

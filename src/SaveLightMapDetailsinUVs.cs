@@ -53,7 +53,7 @@ public class SaveLightMapDetailsinUVs : MonoBehaviour {
         {
             if (item.gameObject.activeInHierarchy)
             {
-                if ((item.lightmapScaleOffset.x == 1) && (item.lightmapScaleOffset.x == 1))
+                if ((item.lightmapScaleOffset.x == 1) && (item.lightmapScaleOffset.y == 1))
                     continue;
 
                 item.gameObject.AddComponent<LightMapUV>();

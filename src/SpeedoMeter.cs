@@ -101,12 +101,14 @@ public class SpeedoMeter : MonoBehaviour {
                 
         if (InputX.GetKeyDown(KeyCode.B))
         {
+			CancelInvoke("decrease_FOV");
 			InvokeRepeating("increaseSpeed_by_Booster", 0,0.0333f);
         }
 
         if (InputX.GetKeyUp(KeyCode.B))
         {
 			CancelInvoke("increaseSpeed_by_Booster");
+			InvokeRepeating("decrease_FOV", 0, 0.0333f);
         }
         
     }
