@@ -101,8 +101,7 @@ public class SpeedoMeter : MonoBehaviour {
                 
         if (InputX.GetKeyDown(KeyCode.B))
         {
-			CancelInvoke("decrease_FOV");
-			InvokeRepeating("increaseSpeed_by_Booster", 0,0.0333f);
+			StartInvokingSppedBooster();
         }
 
         if (InputX.GetKeyUp(KeyCode.B))
