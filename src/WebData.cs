@@ -90,8 +90,7 @@ public class WebData : MonoBehaviour {
     public void RequestData()
     {
 
-        string method = string.Empty;
-        method = "GetAllPackageDetailByPackageIDAndInsertToken";
+        string method = "GetAllPackageDetailByPackageIDAndInsertToken";
         StringBuilder sb = new StringBuilder();
         sb.Append("<?xml version=\"1.0\" encoding=\"utf-8\"?>\n");
         sb.Append("<soap:Envelope xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\">\n");
@@ -101,8 +100,7 @@ public class WebData : MonoBehaviour {
 		AddKey(sb, "PackageID", PRIDALINPromotionContants.bundleID);
         int devType = 0;
         AddKey(sb, "DeviceType", devType.ToString());
-        int storeType = (int)StoreID.IOS;
-        storeType = GetStoreID();
+        int storeType = GetStoreID();
         AddKey(sb, "StoreID", storeType.ToString());
         AddKey(sb, "DeviceToken", "token");
         
@@ -127,23 +125,16 @@ public class WebData : MonoBehaviour {
 		client.GetResponse(delegate(WWW www,bool success)
 		{
 			Debug.Log("Response Received:"+www.text);
-			bool isCachedRes = false;
 			string data = string.Empty;
 			if (success) {
 				
 				data = www.text;
 				Caching.CacheResponse(data);
 			} else {
-				isCachedRes = true;
 				Debug.Log("Request failed:"+www.error);
 				if(Caching.tryGetCachedResponse(out data))
 				{
-					isCachedRes = false;
 					Debug.Log("Loaded from cache");
-				}
-				else
-				{
-					isCachedRes = true;
 				}
 			}
 			if(!String.IsNullOrEmpty(data))
@@ -223,9 +214,7 @@ public class WebData : MonoBehaviour {
 	
 	public int GetStoreID()
 	{
-		int id = (int)StoreID.GooglePlay;
-		
-		return id;
+		return (int)StoreID.GooglePlay;
 	}
 	
 	public string GetIOSVersion()
@@ -244,12 +233,6 @@ public class WebData : MonoBehaviour {
         for (int i = 0; i < json.Count; i++)
         {
             Dictionary<string, object> dict = (Dictionary<string, object>)json[i];
-            Dictionary<string, object>.KeyCollection keyColl = dict.Keys;
-
-            string[] s = new string[dict.Count];
-            object[] s1 = new object[dict.Count];
-            dict.Keys.CopyTo(s, 0);
-            dict.Values.CopyTo(s1, 0);
             int displayType = DictoneryUtils.tryGetInt(dict,_DisplayType);
 			
             if (displayType == -3)
@@ -327,7 +310,7 @@ public class WebData : MonoBehaviour {
     {
         bannerData.adType = DictoneryUtils.tryGetInt(dict, _BannerAdsType);
         interstitialData.AdType = DictoneryUtils.tryGetInt(dict, _InterstitialAdsType);
-        interstitialData.loadFirstTime = DictoneryUtils.tryGetString(dict, _IsLoadFirstTime).Equals("true") ? true : false;
+        interstitialData.loadFirstTime = DictoneryUtils.tryGetString(dict, _IsLoadFirstTime).Equals("true");
         interstitialData.refreshRate = DictoneryUtils.tryGetInt(dict, _IntervalMiliseconds);
     }
 
