@@ -9,7 +9,6 @@ public class ButtonHandeler : MonoBehaviour {
 	public static int screenCounter=0;
 
 	private int prefs_IntData=0;
-	private int prefs_IntData_1=0;
 
 	/* ******************Commerce Variables****************** */
 
@@ -1240,8 +1239,6 @@ public class ButtonHandeler : MonoBehaviour {
 	{
 		AISX.PlayerPrefsX.SetInt("IsCharacter_6_Unlocked",1);
 		
-		Obj_MainScreenCamHandler.My_current_Favorite_Player = 5;
-		
 		Deduct_Or_Set_CapPlayerPrefs_Value(characterPurchasePrize[4]);
 		
 		AISX.PlayerPrefsX.Save();
@@ -2077,21 +2074,21 @@ public class ButtonHandeler : MonoBehaviour {
 	
 	private bool Is_Unough_CapsAvailable_ToBuy_Character(int CharPrice)
 	{
-		bool booll=false;
+		bool isEnoughCaps=false;
 		if(	(!PlayerPrefs.HasKey("AvailabelCapsCounter")) ||
 		   (!AISX.PlayerPrefsX.GetInt("AvailabelCapsCounter",out prefs_IntData) ) )
 		{
 			AISX.PlayerPrefsX.SetInt("AvailabelCapsCounter",0);
 			AISX.PlayerPrefsX.Save();
-			booll=false;
+			isEnoughCaps=false;
 		}
 		else if(AISX.PlayerPrefsX.GetInt("AvailabelCapsCounter",out prefs_IntData) ) 
 		{
 			if(prefs_IntData>=CharPrice){
-				booll=true;
+				isEnoughCaps=true;
 			}
 		}
-		return booll;
+		return isEnoughCaps;
 	}
 	
 	private void Deduct_Or_Set_CapPlayerPrefs_Value(int deduction_Value)

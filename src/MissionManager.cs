@@ -81,19 +81,19 @@ public class MissionManager : MonoBehaviour
 	}
 
 	void UpdateMission() {
-		int tempDistance = Random.Range(1, 6);
+		int nextMission = Random.Range(1, 6);
 
-		if (tempDistance == 5) {
+		if (nextMission == 5) {
 			if (!MainScreenCamHandler.is_fugitiveMode_Selected) {
 				if (!PlayerPrefs.HasKey("Arcade_HighScore_1") || !PlayerPrefsX.GetInt("Arcade_HighScore_1", out prefs_IntData)) {
 					PlayerPrefsX.SetInt("Arcade_HighScore_1", 0);
 					PlayerPrefsX.Save();
-					tempDistance = Random.Range(1, 5);
+					nextMission = Random.Range(1, 5);
 				}
 				else {
 					if (PlayerPrefsX.GetInt("Arcade_HighScore_1", out prefs_IntData)) {
 						if (prefs_IntData == 0)
-							tempDistance = Random.Range(1, 5);
+							nextMission = Random.Range(1, 5);
 					}
 				}
 			}
@@ -101,18 +101,18 @@ public class MissionManager : MonoBehaviour
 				if (!PlayerPrefs.HasKey("Fugitive_HighScore_1") || !PlayerPrefsX.GetInt("Fugitive_HighScore_1", out prefs_IntData)) {
 					PlayerPrefsX.SetInt("Fugitive_HighScore_1", 0);
 					PlayerPrefsX.Save();
-					tempDistance = Random.Range(1, 5);
+					nextMission = Random.Range(1, 5);
 				}
 				else {
 					if (PlayerPrefsX.GetInt("Fugitive_HighScore_1", out prefs_IntData)) {
 						if (prefs_IntData == 0)
-							tempDistance = Random.Range(1, 5);
+							nextMission = Random.Range(1, 5);
 					}
 				}
 			}
 		}
 
-		switch (tempDistance) {
+		switch (nextMission) {
 			case 1:
 				PlayerPrefsX.SetInt("Current_Mission_Counter", 1);
 				break;

@@ -42,10 +42,10 @@ public class SaveLightMapDetailsinUVs : MonoBehaviour {
         List<Renderer> MyListOfRenderers = new List<Renderer>();
 
 
-        GameObject[] RenchelObj = GameObject.FindGameObjectsWithTag("Maps");
-        for (int i = 0; i < RenchelObj.Length; i++)
+        GameObject[] MapObjects = GameObject.FindGameObjectsWithTag("Maps");
+        for (int i = 0; i < MapObjects.Length; i++)
         {
-            MyListOfRenderers.AddRange(RenchelObj[i].GetComponentsInChildren<Renderer>());    
+            MyListOfRenderers.AddRange(MapObjects[i].GetComponentsInChildren<Renderer>());    
         }
         Renderer[] ary = MyListOfRenderers.ToArray();
         MyListOfRenderers.Clear();

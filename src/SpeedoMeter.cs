@@ -160,12 +160,12 @@ public class SpeedoMeter : MonoBehaviour {
             }
         }
 		
-		int num = UnityEngine.Random.Range (1, 6);
+		int capsEarned = UnityEngine.Random.Range (1, 6);
 		TextMesh text_Mesh_temp = Text_gascapCollected_List[0];
 		Text_gascapCollected_List.RemoveAt (0);
-		text_Mesh_temp.text = "+" + num + " ";
+		text_Mesh_temp.text = "+" + capsEarned + " ";
 		text_Mesh_temp.gameObject.SetActive (true);
-		CapEarnedCounter += num;
+		CapEarnedCounter += capsEarned;
 	}
 
     
@@ -174,7 +174,7 @@ public class SpeedoMeter : MonoBehaviour {
         if(UIHandeler.GOD_TIME == 0 || UIHandeler.isDoneAccident){
 			return;	
 		}
-        speedToShow = ((185 - (float)DistanceMultiplier) / 185) * 100 + 60;
+        speedToShow = ((185 - DistanceMultiplier) / 185) * 100 + 60;
         Text_SpeedIndicator.text = "" + Mathf.Round(speedToShow);
 		DistanceCovered = TimeCounterX*speedToShow*0.001f;
 		Text_DistanceCoveredIndicator.text = ""+Round(DistanceCovered, DecimalPoints);
@@ -185,7 +185,7 @@ public class SpeedoMeter : MonoBehaviour {
 
 	public static float Round(float value, int digits)
 	{
-		float mult = Mathf.Pow(10f, (float)digits);
+		float mult = Mathf.Pow(10f, digits);
 		return Mathf.Round(value * mult) / mult;
 	}
 
