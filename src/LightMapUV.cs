@@ -3,7 +3,6 @@ using UnityEngine;
  public class LightMapUV : MonoBehaviour {
  public GameObject obj_1;
 
-private MeshFilter m1;
 private int i;
  
  void Start()

@@ -16,12 +16,9 @@ public class RistrictROtation : MonoBehaviour {
 	void Update () {
         tempPosition = Target.position;
         
-		tempRotation = transform.eulerAngles;
 		tempPosition.y = default_Y;
         tempPosition.z += OffSet_Z;
         tempRotation = Target.eulerAngles;
-        tempRotation.x = 90;
-        tempRotation.z = 0;
 
 		transform.position = tempPosition;
 

@@ -5,7 +5,6 @@ public class SkyBoxCam : MonoBehaviour {
 	public Transform referenceCam;
 	public Transform fakeSkyBox;
 	private Vector3 tempVector;
-	private Vector3 temp_FakeSkyBox;
 	// Use this for initialization
 	void Start () {
 		
@@ -20,8 +19,6 @@ public class SkyBoxCam : MonoBehaviour {
 		tempVector.z = 0;
 		transform.position = tempVector;
 
-		temp_FakeSkyBox = fakeSkyBox.position;
-		temp_FakeSkyBox = new Vector3(tempVector.x, tempVector.y, tempVector.z);
-		fakeSkyBox.position = temp_FakeSkyBox;
+		fakeSkyBox.position = tempVector;
 	}
 }
